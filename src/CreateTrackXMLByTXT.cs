@@ -226,6 +226,7 @@ using System.IO;
             }
             try
             {
+                Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
                 StreamReader sr = new StreamReader(path, System.Text.Encoding.GetEncoding("gb2312"));
                 String line;
                 while ((line = sr.ReadLine()) != null)

@@ -200,9 +200,9 @@ namespace ConsoleApplication1
         {
             //txt转化为XML的文件路径
             String path = Environment.CurrentDirectory;
-            String inputTrackpath = path + "\\TrackAndProfInformation\\track.txt";
-            String inputProfpath = path + "\\TrackAndProfInformation\\track.txt.xml";
-            String outputpath = path + "\\result.txt";
+            String inputTrackpath = Path.Combine(path, "TrackAndProfInformation", "track.txt");
+            String inputProfpath = Path.Combine(path, "TrackAndProfInformation", "track.txt.xml");
+            String outputpath = Path.Combine(path, "result.txt");
 
 
             Program program=new Program();

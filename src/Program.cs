@@ -133,7 +133,7 @@ namespace ConsoleApplication1
 
                 ProfInf profInf = new ProfInf(profID_Node.InnerText.Trim(),
                                 profPlaneType_Node.InnerText.Trim(), profPlaneID_Node.InnerText.Trim(), profPrePlaneID_Node.InnerText.Trim(),
-                                profUnit_Node.InnerText.Trim(), proHangji_Node.InnerText.Trim(), profDay_Node.InnerText, profBetween_Node.InnerText.Trim(), profNight_Node.InnerText.Trim(),
+                                profUnit_Node.InnerText.Trim(), proHangji_Node.InnerText.Trim(), profDay_Node.InnerText.Trim(), profBetween_Node.InnerText.Trim(), profNight_Node.InnerText.Trim(),
                                 segmentList);
                 profList.Add(profInf);
             }
@@ -145,6 +145,10 @@ namespace ConsoleApplication1
 
             XmlNode fatherNode = xmlDoc.SelectSingleNode("Tracks");
             ArrayList trackList = new ArrayList();
+            if (fatherNode == null)
+            {
+                return trackList;
+            }
 
             XmlNodeList childNodes = fatherNode.ChildNodes;
             ArrayList TrackSegmentList = new ArrayList();

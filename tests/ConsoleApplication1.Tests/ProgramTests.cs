@@ -22,7 +22,7 @@ public class ProgramTests
     {
         StringBuilder xml = new StringBuilder("<ProfInfs><ProfInf><profID>P1</profID><profPlaneType>B738</profPlaneType>"
             + "<profPlaneID>737800</profPlaneID><profPrePlaneID>STANDARD</profPrePlaneID><profUnit>1</profUnit>"
-            + "<proHangji>CA1234</proHangji><profDay>10.00</profDay><profBetween>2.00</profBetween><profNight>1.00</profNight><profSegment>");
+            + "<proHangji>CA1234</proHangji><profDay> 10.00 </profDay><profBetween>2.00</profBetween><profNight>1.00</profNight><profSegment>");
         for (int i = 1; i <= segments; i++)
         {
             xml.Append("<Segment><profLength>" + i * 1000 + "</profLength><profHeight>1500</profHeight><profPush>90</profPush>"
@@ -90,6 +90,17 @@ public class ProgramTests
             "           describe of track                                           ",
             "                8000        0S      8000      8000",
             "                2500       30L      2500      2500" }, lines);
+    }
+
+    [Fact]
+    public void MissingTrackFileGivesAnEmptyTrackSection()
+    {
+        Program program = new Program();
+        String result = writeResult();
+
+        program.submitTrackBatch(program.readTrackXMLToTracksArrayList(Path.Combine(folder, "track.txt")), result);
+
+        Assert.Equal(new String[] { "BEFORE", "TRACK              0" }, File.ReadAllLines(result));
     }
 
     [Fact]

@@ -15,7 +15,6 @@ using System.IO;
 
         public XmlDocument ReadFileToArray()
         {
-            int[,] data = null;
             ArrayList fileContent = getFileContent();
             //获取数据的行数
 
@@ -27,13 +26,8 @@ using System.IO;
 
              String trackname = "runway";
              String flightNum = "flightNum";
-             int identifier = 1;
              if (fileContent.Count > 0)
              {
-                 splitInnerContent = Convert.ToString(fileContent[0]).Trim().Split('|');
-                 data = new int[fileContent.Count, splitInnerContent.Length];
-
-
                  /*
                     * 创建根节点
                     * */
@@ -191,7 +185,6 @@ using System.IO;
 
 
                      }
-                     identifier++;
                  }
 
                  /*

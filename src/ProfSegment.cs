@@ -1,5 +1,4 @@
 using System;
-using System.Xml;
 
     public class ProfSegment
     {
@@ -19,11 +18,4 @@ using System.Xml;
             this.profSpeed = profSpeed;
             this.profNoiseID = profNoiseID;
         }
-
-        private XmlNode profLength_2;
-        private XmlNode profHeight_2;
-        private XmlNode profPush_2;
-        private XmlNode profCode_2;
-        private XmlNode profSpeed_2;
-        private XmlNode profNoiseID_2;
     }

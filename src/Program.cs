@@ -20,7 +20,6 @@ namespace ConsoleApplication1
 
             if (File.Exists(outputPath))
             {
-                Random sed = new Random();
                 FileStream FS = new FileStream(outputPath, FileMode.Append);
                 StreamWriter SW = new StreamWriter(FS);
                 SW.WriteLine(String.Format("{0,-5}", "TRACK") + String.Format("{0,12}", " ") + String.Format("{0,3}", tracklist.Count.ToString()));
@@ -151,7 +150,6 @@ namespace ConsoleApplication1
             }
 
             XmlNodeList childNodes = fatherNode.ChildNodes;
-            ArrayList TrackSegmentList = new ArrayList();
             foreach (XmlNode node in childNodes)
             {
                 XmlNode trackName_value_Node = node.SelectSingleNode("TrackName");//TrackName

@@ -24,7 +24,7 @@ using System.IO;
                     * */
              XmlDocument xmlOut = new XmlDocument();
 
-             String trackname = "runway";
+             String runway = "runway";
              String flightNum = "flightNum";
              if (fileContent.Count > 0)
              {
@@ -39,7 +39,7 @@ using System.IO;
 
                  for (int l = 0; l < fileContent.Count; l++)
                  {
-                     String trackname_value = null;
+                     String runway_value = null;
                      XmlElement track = xmlOut.CreateElement("", "Track", "");//track
                      root.AppendChild(track);
 
@@ -62,11 +62,11 @@ using System.IO;
                      splitInnerContent = Convert.ToString(fileContent[l]).Trim().Split('|');
                      for (int le = 0; le < splitInnerContent.Length; le++)
                      {
-                         if (splitInnerContent[le].IndexOf(trackname) > -1)
+                         if (splitInnerContent[le].IndexOf(runway) > -1)
                          {
                              String value = splitInnerContent[le].Replace("['runway: ", "");
-                             String trackname_value_1 = value.Replace("'", "");
-                             trackname_value = trackname_value_1;
+                             String runway_value_1 = value.Replace("'", "");
+                             runway_value = runway_value_1;
                          }
                          if (splitInnerContent[le].IndexOf(flightNum) > -1)
                          {
@@ -81,26 +81,26 @@ using System.IO;
                              if (splitInnerContent[le].Contains(" D"))
                              {
                                  //数据的值
-                                 XmlText track_temp1 = xmlOut.CreateTextNode("DEP");
-                                 TrackType.AppendChild(track_temp1);
+                                 XmlText TrackType_value_Text = xmlOut.CreateTextNode("DEP");
+                                 TrackType.AppendChild(TrackType_value_Text);
 
-                                 XmlText track_temp2 = xmlOut.CreateTextNode(trackname_value);
-                                 TrackStart.AppendChild(track_temp2);
+                                 XmlText TrackStart_value_Text = xmlOut.CreateTextNode(runway_value);
+                                 TrackStart.AppendChild(TrackStart_value_Text);
 
-                                 XmlText track_temp3 = xmlOut.CreateTextNode("");
-                                 TrackEnd.AppendChild(track_temp3);
+                                 XmlText TrackEnd_value_Text = xmlOut.CreateTextNode("");
+                                 TrackEnd.AppendChild(TrackEnd_value_Text);
                              }
                              else
                              {
                                  //数据的值
-                                 XmlText track_temp1 = xmlOut.CreateTextNode("ARR");
-                                 TrackType.AppendChild(track_temp1);
+                                 XmlText TrackType_value_Text = xmlOut.CreateTextNode("ARR");
+                                 TrackType.AppendChild(TrackType_value_Text);
 
-                                 XmlText track_temp2 = xmlOut.CreateTextNode("");
-                                 TrackStart.AppendChild(track_temp2);
+                                 XmlText TrackStart_value_Text = xmlOut.CreateTextNode("");
+                                 TrackStart.AppendChild(TrackStart_value_Text);
 
-                                 XmlText track_temp3 = xmlOut.CreateTextNode(trackname_value);
-                                 TrackEnd.AppendChild(track_temp3);
+                                 XmlText TrackEnd_value_Text = xmlOut.CreateTextNode(runway_value);
+                                 TrackEnd.AppendChild(TrackEnd_value_Text);
                              }
                          }
                          else if (le != 0 && splitInnerContent[le].Contains('['))
@@ -166,19 +166,19 @@ using System.IO;
                              else
                              {
                                  String value_1 = splitInnerContent[le].Replace("[", "");
-                                 String track_full_2 = value_1.Replace("]", "");
+                                 String length_value = value_1.Replace("]", "");
 
                                  //数据的值
-                                 XmlText radius_value_Text = xmlOut.CreateTextNode(track_full_2);
+                                 XmlText radius_value_Text = xmlOut.CreateTextNode(length_value);
                                  radius.AppendChild(radius_value_Text);
                                  XmlText angle_zero = xmlOut.CreateTextNode("0");
                                  angle.AppendChild(angle_zero);
                                  XmlText direction_straight = xmlOut.CreateTextNode("S");
                                  direction.AppendChild(direction_straight);
-                                 XmlText firstStracklength2 = xmlOut.CreateTextNode(track_full_2);
-                                 Stracklength.AppendChild(firstStracklength2);
-                                 XmlText firstTotallength2 = xmlOut.CreateTextNode(track_full_2);
-                                 Totallength.AppendChild(firstTotallength2);
+                                 XmlText Stracklength_value_Text = xmlOut.CreateTextNode(length_value);
+                                 Stracklength.AppendChild(Stracklength_value_Text);
+                                 XmlText Totallength_value_Text = xmlOut.CreateTextNode(length_value);
+                                 Totallength.AppendChild(Totallength_value_Text);
 
                              }
                          }

@@ -37,7 +37,7 @@ namespace ConsoleApplication1
                     foreach (TrackSegment trackSegment in tck.Tracksegment)
                     {
                         SW.WriteLine(String.Format("{0,-10}", " ") + String.Format("{0,10}", trackSegment.radius) +
-                                 String.Format("{0,3}", " ") + String.Format("{0,6}", trackSegment.angel) + String.Format("{0,1}", trackSegment.direction) + String.Format("{0,10}", trackSegment.Stracklength) +
+                                 String.Format("{0,3}", " ") + String.Format("{0,6}", trackSegment.angle) + String.Format("{0,1}", trackSegment.direction) + String.Format("{0,10}", trackSegment.Stracklength) +
                                  String.Format("{0,10}", trackSegment.Totallength));
                     }
                 }
@@ -108,25 +108,25 @@ namespace ConsoleApplication1
 
                 XmlNodeList profSegment_Nodelist = profSegment_Node.ChildNodes;
                 ArrayList segmentList = new ArrayList();
-                int identifier = 1;
-                foreach (XmlNode profSegment1 in profSegment_Nodelist)
+                int segmentNumber = 1;
+                foreach (XmlNode segment in profSegment_Nodelist)
                 {
-                    if (identifier++ == 28)
+                    if (segmentNumber++ == 28)
                     {
                         break;
                     }
                     else
                     {
-                        XmlNode profLength_1 = profSegment1.SelectSingleNode("profLength");
-                        XmlNode profHeight_2 = profSegment1.SelectSingleNode("profHeight");
-                        XmlNode profPush_3 = profSegment1.SelectSingleNode("profPush");
-                        XmlNode profCode_4 = profSegment1.SelectSingleNode("profCode");
-                        XmlNode profSpeed_5 = profSegment1.SelectSingleNode("profSpeed");
-                        XmlNode profNoiseID_6 = profSegment1.SelectSingleNode("profNoiseID");
+                        XmlNode profLength_Node = segment.SelectSingleNode("profLength");
+                        XmlNode profHeight_Node = segment.SelectSingleNode("profHeight");
+                        XmlNode profPush_Node = segment.SelectSingleNode("profPush");
+                        XmlNode profCode_Node = segment.SelectSingleNode("profCode");
+                        XmlNode profSpeed_Node = segment.SelectSingleNode("profSpeed");
+                        XmlNode profNoiseID_Node = segment.SelectSingleNode("profNoiseID");
 
-                        ProfSegment profSegment_1_2_3 = new ProfSegment(profLength_1.InnerText.Trim(), profHeight_2.InnerText.Trim(), profPush_3.InnerText.Trim(), profCode_4.InnerText.Trim(), profSpeed_5.InnerText.Trim(), profNoiseID_6.InnerText.Trim());
+                        ProfSegment profSegment = new ProfSegment(profLength_Node.InnerText.Trim(), profHeight_Node.InnerText.Trim(), profPush_Node.InnerText.Trim(), profCode_Node.InnerText.Trim(), profSpeed_Node.InnerText.Trim(), profNoiseID_Node.InnerText.Trim());
 
-                        segmentList.Add(profSegment_1_2_3);
+                        segmentList.Add(profSegment);
                     }
                 }
 

@@ -64,16 +64,12 @@ using System.IO;
                      {
                          if (splitInnerContent[le].IndexOf(runway) > -1)
                          {
-                             String value = splitInnerContent[le].Replace("['runway: ", "");
-                             String runway_value_1 = value.Replace("'", "");
-                             runway_value = runway_value_1;
+                             runway_value = splitInnerContent[le].Replace("['runway: ", "").Replace("'", "");
                          }
                          if (splitInnerContent[le].IndexOf(flightNum) > -1)
                          {
                              //数据的值
-                             String value = splitInnerContent[le].Replace("'flightNum: ", "");
-                             String flightNum_value_1 = value.Replace("'", "");
-                             XmlText flightNum_value = xmlOut.CreateTextNode(flightNum_value_1);
+                             XmlText flightNum_value = xmlOut.CreateTextNode(splitInnerContent[le].Replace("'flightNum: ", "").Replace("'", ""));
                              TrackName.AppendChild(flightNum_value);
                          }
                          else if (splitInnerContent[le].IndexOf("DorA") > -1)
@@ -127,8 +123,7 @@ using System.IO;
                              if (splitInnerContent[le].Contains(','))
                              {
                                  //数据的值
-                                 String[] InnerArray = null;
-                                 InnerArray = Convert.ToString(splitInnerContent[le]).Trim().Split(',');
+                                 String[] InnerArray = splitInnerContent[le].Trim().Split(',');
                                  String direction_value;
                                  String radius_value;
                                  if (InnerArray[0].Contains("you"))
@@ -165,8 +160,7 @@ using System.IO;
                              }
                              else
                              {
-                                 String value_1 = splitInnerContent[le].Replace("[", "");
-                                 String length_value = value_1.Replace("]", "");
+                                 String length_value = splitInnerContent[le].Replace("[", "").Replace("]", "");
 
                                  //数据的值
                                  XmlText radius_value_Text = xmlOut.CreateTextNode(length_value);
